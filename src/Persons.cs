@@ -111,6 +111,9 @@ namespace winformpratice1
 
 		private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
+			// Header cells come with index -1, which Rows and Columns don't hold.
+			if (e.RowIndex == -1 || e.ColumnIndex == -1)
+				return;
 			DataGridViewCell cell = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
 			if (this.dataGridView1.Columns[e.ColumnIndex].Name == "年龄")
 			{
@@ -163,6 +166,7 @@ namespace winformpratice1
 					e.Graphics.DrawLines(gridLinePen, pLines);
 
 					e.Graphics.DrawImage(currentImg, rectImg);
+					currentImg.Dispose();
 					
 					Brush b = e.Value.ToString()=="上升"?Brushes.DarkGreen: Brushes.Crimson;
                     e.Graphics.DrawString(e.Value.ToString(), e.CellStyle.Font, b, e.CellBounds.Left + 20, e.CellBounds.Top + 5, StringFormat.GenericDefault);
@@ -197,6 +201,7 @@ namespace winformpratice1
 			// This puts a 16x16 icon 20px before the header's right edge (65-20 = 45px in),
 			// leaving the left side for the row number.
 			e.Graphics.DrawImage(img, e.RowBounds.Left + dataGridView1.RowHeadersWidth-20, e.RowBounds.Top+4, 16, 16);
+			img.Dispose();
 
 			this.dataGridView1.Rows[e.RowIndex].HeaderCell.ToolTipText = showStr;
 		}
